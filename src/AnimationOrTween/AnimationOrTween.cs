@@ -1,0 +1,50 @@
+using UnityEngine;
+
+namespace AnimationOrTween
+{
+
+public enum Trigger
+{
+	OnClick,
+	OnHover,
+	OnPress,
+	OnHoverTrue,
+	OnHoverFalse,
+	OnPressTrue,
+	OnPressFalse,
+	OnActivate,
+	OnActivateTrue,
+	OnActivateFalse,
+	OnDoubleClick,
+	OnSelect,
+	OnSelectTrue,
+	OnSelectFalse,
+}
+
+/// <summary>
+/// Signs give the direction: -1 reverse, 1 forward, 0 toggle.
+/// </summary>
+public enum Direction
+{
+	Reverse = -1,
+	Toggle = 0,
+	Forward = 1,
+}
+
+public enum EnableCondition
+{
+	DoNothing = 0,
+	EnableThenPlay = 1,
+}
+
+public enum DisableCondition
+{
+	/// <summary>
+	/// Uses the same -1/1 values as Direction.
+	/// </summary>
+	DisableAfterReverse = -1,
+	DoNotDisable = 0,
+	DisableAfterForward = 1,
+}
+
+} // namespace AnimationOrTween

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class StartSceneArt : MonoBehaviour
+{
+    public SpriteRenderer background;	// Background for current level
+
+    void Start ()
+    {
+        if (background != null && background.sprite != null)
+        {
+            Vector3 bounds = background.sprite.bounds.size;
+            float spriteHeight = bounds.y;
+
+            Debug.Log("sdf " + spriteHeight);
+
+            // Adapt camera zoom
+            camera.orthographicSize = spriteHeight * 0.5f;
+        }
+    }
+
+	void Update () {
+	
+	}
+}
