@@ -31,7 +31,7 @@ public class GameButClick : MonoBehaviour {
 			GameObject.Find("PlayerLabel").GetComponent<UILabel>().text = Words.ships_your;
 			GameObject.Find("YourMoveLabel").GetComponent<UILabel>().text = Words.your_move;
 
-			GameObject.Find("StickeusLabel").GetComponent<UILabel>().text = Words.stickeus;
+			GameObject.Find("StickeusLabel").GetComponent<UILabel>().text = Words.cyvelia;
 			GameObject.Find("VsLabel").GetComponent<UILabel>().text = Words.vs;
 			GameObject.Find("JesseLabel").GetComponent<UILabel>().text = Words.jesse;
 			GameObject.Find("FightLabel").GetComponent<UILabel>().text = Words.fight;

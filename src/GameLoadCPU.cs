@@ -405,13 +405,15 @@ public class GameLoadCPU : MonoBehaviour
         cross2 = "ancient_cross";
         dot2 = "ancient_dot";
 
-        if (Application.loadedLevelName == "game_scene_antique_cpu"
+        if (Application.loadedLevelName == "game_scene_stickman_cpu"
+            || Application.loadedLevelName == "game_scene_antique_cpu"
             || Application.loadedLevelName == "game_scene_medieval_cpu"
             || Application.loadedLevelName == "game_scene_modern_cpu")
         {
             FenriVo.EventManager.StartLevel(Application.loadedLevelName, "Player VS CPU");
         }
-        else if (Application.loadedLevelName == "game_scene_antique_2players"
+        else if (Application.loadedLevelName == "game_scene_stickman_2players"
+            || Application.loadedLevelName == "game_scene_antique_2players"
             || Application.loadedLevelName == "game_scene_medieval_2players"
             || Application.loadedLevelName == "game_scene_modern_2players")
         {

@@ -268,6 +268,21 @@ public class MenuBut : MonoBehaviour {
 			FenriVo.EventManager.ButtonClick(name);
 			break;
 			
+			case "PlayButPosCPU":
+				switch(Application.loadedLevelName){
+					case "ship_positions_cpu_stickman":
+						backStartExit.instance.loadScene("game_scene_stickman_cpu");
+						break;
+					case "ship_positions_player1_stickman":
+						backStartExit.instance.loadScene("ship_positions_player2_stickman");
+						break;
+					case "ship_positions_player2_stickman":
+						backStartExit.instance.loadScene("game_scene_stickman_2players");
+						break;
+				}
+			FenriVo.EventManager.ButtonClick(name);
+			break;
+			
 			
 			
 			

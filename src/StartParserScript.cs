@@ -31,7 +31,7 @@ public class StartParserScript : MonoBehaviour {
 
         // Keeps only build languages the project also offers, in the build's order with duplicates
         // dropped; a null array on either side throws.
-        string[] languages = MBuildParams.language.Intersect(MProjectInfo.availableLanguages).ToArray();
+        string[] languages = MBuildParams.language.Intersect(DraviRa.CyvoDex.availableLanguages).ToArray();
 
         Words.SetWords(languages);
 

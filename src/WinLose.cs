@@ -21,7 +21,7 @@ public class WinLose : MonoBehaviour {
 
         string result = PlayerPrefs.GetString("result");
 
-        // Hidden for every result, including ones no case matches.
+        // Hidden unless checkWinCount shows it after a CPU win that opens an era.
         GameObject.Find("WinCPUCongratLabel").transform.localScale = new Vector3(0, 0, 0);
 
 
@@ -129,7 +129,13 @@ public class WinLose : MonoBehaviour {
 
 
     void checkWinCount()
-    {       
+    {
+        // The eras open at 2 and 5 wins; the count is saved before this screen loads.
+        int wins = PlayerPrefs.GetInt("win_count_cpu");
+        if (wins == 2 || wins == 5)
+        {
+            GameObject.Find("WinCPUCongratLabel").transform.localScale = Vector3.one;
+        }
     }
 
 
