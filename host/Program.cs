@@ -60,9 +60,14 @@ public static class Program
 			Lookup(arg)?.SendMessage(rest);
 			break;
 		case "hit" when arg != null && rest == null:
-			// The stone's collider enters the trigger, as the physics engine reports it.
+			// The stone's collider enters the trigger, as the physics engine reports it: only
+			// between two enabled colliders.
 			GameObject stone = Lookup("Stone"), trigger = Lookup(arg);
-			if (stone != null && trigger != null) trigger.SendMessage("OnTriggerEnter", Want<Collider>(stone));
+			if (stone == null || trigger == null) break;
+			Collider stoneCollider = Want<Collider>(stone), triggerCollider = Scenes.Peek<Collider>(trigger);
+			if (stoneCollider != null && stoneCollider.enabled && (triggerCollider == null || triggerCollider.enabled))
+				trigger.SendMessage("OnTriggerEnter", stoneCollider);
+			else Console.WriteLine(arg + ": a disabled collider, no trigger");
 			break;
 		case "add" when rest != null && !rest.Contains(' '):
 			Type type = Scenes.FindType(rest);
