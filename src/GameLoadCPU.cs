@@ -856,7 +856,7 @@ public class GameLoadCPU : MonoBehaviour
             }
 
             // player2Shoot clears hit when a target sinks, so a sinking shot drops shotCnt back to
-            // 0 and the next turn fires at random.
+            // 0 and the direction to the first side, and the next turn fires at random.
             if (enemyKey == 1)
             {
                 shotCnt++;
@@ -864,6 +864,7 @@ public class GameLoadCPU : MonoBehaviour
                 if (!hit)
                 {
                     shotCnt = 0;
+                    direction = 1;
                 }
                 
                 StartCoroutine(camera3DAnimation("leftright", i, j));
@@ -1096,6 +1097,7 @@ public class GameLoadCPU : MonoBehaviour
                 if (!hit)
                 {
                     shotCnt = 0;
+                    direction = 1;
                 }
                 
                 StartCoroutine(camera3DAnimation("leftright", i, j));
