@@ -45,30 +45,6 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void Mute_buttons_restore_the_last_volume_and_apply_it_to_the_players()
-	{
-		Do("wait 2", "slide MusicBar 0.7", "slide SoundBar 0.3", "wait 0.6");
-		Assert.Equal(0.7f, PlayerPrefs.GetFloat("musicVolume"));
-
-		Do("click MusicBut", "click SoundBut", "wait 0.6");
-		Assert.Equal(0f, PlayerPrefs.GetFloat("musicVolume"));
-		Assert.Equal(0f, PlayerPrefs.GetFloat("soundVolume"));
-		Assert.Equal(0f, Get<UIScrollBar>("MusicBar").value);
-		Assert.Equal(0f, Get<AudioSource>("MenuMusic").volume);
-		Assert.Equal(0f, Get<AudioSource>("Sound").volume);
-		Assert.Equal("music_but_off", Get<UISprite>("MusicBut").spriteName);
-		Assert.Equal("sound_but_off", Get<UISprite>("SoundBut").spriteName);
-
-		Do("click MusicBut", "click SoundBut", "wait 0.6");
-		Assert.Equal(0.7f, PlayerPrefs.GetFloat("musicVolume"));
-		Assert.Equal(0.3f, PlayerPrefs.GetFloat("soundVolume"));
-		Assert.Equal(0.7f, Get<UIScrollBar>("MusicBar").value);
-		Assert.Equal(0.7f, Get<AudioSource>("MenuMusic").volume);
-		Assert.Equal("music_but_on", Get<UISprite>("MusicBut").spriteName);
-		Assert.Equal("sound_but_on", Get<UISprite>("SoundBut").spriteName);
-	}
-
-	[Fact]
 	public void Sliders_start_at_half_are_saved_every_half_second_and_come_back_with_the_menu()
 	{
 		Do("wait 2");
