@@ -15,7 +15,12 @@ public class MenuBut : MonoBehaviour {
 	/// </summary>
 	static float sndPrevPos;
 	static float mscPrevPos;
-	bool options;
+	/// <summary>
+	/// Static so every button knows the options panel is open; backFrame lets one button a frame
+	/// answer the back key.
+	/// </summary>
+	static bool options;
+	static int backFrame;
 	
 	void Awake(){
 
@@ -136,8 +141,9 @@ public class MenuBut : MonoBehaviour {
 	void Update(){
 		
 		// The Android back key maps to Escape. Each scene goes back one step, and on the menu it
-		// closes options first, then quits.
-		if(Input.GetKeyDown(KeyCode.Escape)){
+		// closes options first, then quits. Only the first button to see a press answers it.
+		if(Input.GetKeyDown(KeyCode.Escape) && backFrame!=Time.frameCount){
+			backFrame=Time.frameCount;
 			switch(Application.loadedLevelName){
 			
 				case "menu":

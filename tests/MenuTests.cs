@@ -27,6 +27,7 @@ public class DeviceLanguageTests : GameTest
 public class MenuTests : GameTest
 {
 	static float OptionsY { get { return Obj("OptionsSub").transform.localPosition.y; } }
+	int Count(string line) { return log.ToString().Split('\n').Count(l => l.Contains(line)); }
 	static string Sprite(string name) { return GameObject.Find(name).GetComponent<UISprite>().spriteName; }
 	static Vector3 Scale(string name) { return GameObject.Find(name).transform.localScale; }
 	static AudioSource Audio(string name) { return Get<AudioSource>(name); }
@@ -39,6 +40,11 @@ public class MenuTests : GameTest
 		Do("click BackMenu", "wait 1");
 		Assert.Equal(830f, OptionsY);
 		Assert.Equal(new[] { "MenuMainExit", "MenuMainStart" }, Get<Animation>("MainRoot").played);
+		// The back key shuts the open panel first, whichever button sees the press first.
+		Do("click OptionsButMenu", "wait 1", "key escape", "wait 1");
+		Assert.Equal(830f, OptionsY);
+		Assert.Equal("MenuMainStart", Get<Animation>("MainRoot").played.Last());
+		Assert.False(Engine.quitRequested);
 
 		Do("click InfoButMenu", "wait 1");
 		Assert.Equal("info", Scene);
@@ -51,7 +57,11 @@ public class MenuTests : GameTest
 
 		Do("click PlayButMenu", "wait 1");
 		Assert.Equal("player_mode", Scene);
-		Do("key escape", "wait 1");
+		int backs = Count("Hardware Back");
+		Do("key escape");
+		Assert.Equal(new[] { "PlayerModeExit" }, Get<Animation>("BG").played);
+		Assert.Equal(backs + 1, Count("Hardware Back"));
+		Do("wait 1");
 		Assert.Equal("menu", Scene);
 
 		Do("click PlayButMenu", "wait 1", "click CPUBut", "wait 1", "key escape", "wait 1");
@@ -68,6 +78,7 @@ public class MenuTests : GameTest
 
 		Do("key escape");
 		Assert.True(Engine.quitRequested);
+		Assert.Equal(1, Count("Application.Quit"));
 
 		// The menu art is scaled to a screen that is not 16:9.
 		int width = Screen.width, height = Screen.height;

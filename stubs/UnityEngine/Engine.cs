@@ -216,6 +216,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float time { get { return (float)Engine.now; } }
+		public static int frameCount { get { return Engine.frame; } }
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static float maximumDeltaTime = 0.3333f;
