@@ -88,8 +88,8 @@ public class GameButClick : MonoBehaviour {
 	void Update () {
 	
 		// Only the PauseBut instance answers Escape; otherwise each button with this script would
-		// toggle the pause again.
-		if (this.name == "PauseBut" && Input.GetKeyDown(KeyCode.Escape))
+		// toggle the pause again. Like a tap, it waits while the pause button's collider is off.
+		if (this.name == "PauseBut" && Input.GetKeyDown(KeyCode.Escape) && collider.enabled)
 		{
 			if(paused)
 			{

@@ -32,6 +32,13 @@ public class SceneTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("button_pause", Get<UISprite>("PauseBut").spriteName);
 
+		// A second press while the menu button still slides is let pass, as a tap would be.
+		Do("key escape", "wait 0.1", "key escape", "wait 0.6");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal("button_resume", Get<UISprite>("PauseBut").spriteName);
+		Do("key escape", "wait 0.6");
+		Assert.Equal(1f, Time.timeScale);
+
 		Do("click PauseBut", "wait 0.6", "click MenuBut", "wait 1");
 		Assert.Equal("menu", Scene);
 		Assert.Equal(1f, Time.timeScale);
