@@ -10,7 +10,7 @@ public class StartUpTests : GameTest
 
 		Assert.Equal("menu", Scene);
 		Assert.True(DraviRa.CyvoDex._loaded && MBuildParams._loaded);
-		Assert.Equal(11, DraviRa.CyvoDex.availableLanguages.Length);
+		Assert.Equal(10, DraviRa.CyvoDex.availableLanguages.Length);
 		Assert.Equal("EN", MBuildParams.language[0]);
 		Assert.Equal("EN", Words.Localization);
 		Assert.Equal(Words.options, Text("OptionsMenuLabel"));
