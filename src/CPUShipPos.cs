@@ -24,7 +24,14 @@ public class CPUShipPos : MonoBehaviour {
 		b = new int[14, 10];
 
 	void Start () {
+		arrange (null);
+	}
+
+	/// <summary>
+	/// Places this fleet at random, and the ships too where they are given (player 2's placement).
+	/// </summary>
+	public static void arrange (GameObject[] ships) {
 		RandomClick.arrange (CPUshipPos, CPUshipRot, b, new int[][,] { CPUpos41, CPUpos32, CPUpos31,
-			CPUpos23, CPUpos22, CPUpos21, CPUpos14, CPUpos13, CPUpos12, CPUpos11 }, null);
+			CPUpos23, CPUpos22, CPUpos21, CPUpos14, CPUpos13, CPUpos12, CPUpos11 }, ships);
 	}
 }

@@ -60,8 +60,7 @@ public class RandomClick : MonoBehaviour {
 		GameObject[] ships = { ship41, ship32, ship31, ship23, ship22, ship21, ship14, ship13, ship12, ship11 };
 		// GameLoadCPU reads player 2's board from CPUShipPos.
 		if (Application.loadedLevelName == "ship_positions_player2_stickman") {
-			arrange (CPUShipPos.CPUshipPos, CPUShipPos.CPUshipRot, CPUShipPos.b, new int[][,] { CPUShipPos.CPUpos41, CPUShipPos.CPUpos32, CPUShipPos.CPUpos31,
-				CPUShipPos.CPUpos23, CPUShipPos.CPUpos22, CPUShipPos.CPUpos21, CPUShipPos.CPUpos14, CPUShipPos.CPUpos13, CPUShipPos.CPUpos12, CPUShipPos.CPUpos11 }, ships);
+			CPUShipPos.arrange (ships);
 		} else {
 			arrange (shipPos, shipRot, b, new int[][,] { pos41, pos32, pos31, pos23, pos22, pos21, pos14, pos13, pos12, pos11 }, ships);
 		}
