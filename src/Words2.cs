@@ -26,7 +26,7 @@ public class Words2 : MonoBehaviour {
 	/// <summary>
 	/// The \n\n breaks put the closing line in its own paragraph under the rules.
 	/// </summary>
-	static public string info="Players shoot in turns.To make a move, tap a free cell of the adversary's field on a sliding panel. In case you hit the ship, you get an extra move, if not - it's your adversary's move now. The one, who takes down all the other player's ships, wins!\n\nAhoy, captain!";
+	static public string info="Players shoot in turns. To make a move, tap a free cell of the adversary's field on a sliding panel. In case you hit the ship, you get an extra move, if not - it's your adversary's move now. The one, who takes down all the other player's ships, wins!\n\nAhoy, captain!";
 	static public string choose_game_mode="Choose game mode";
 	/// <summary>
 	/// The \n splits the button caption over two lines. Translations that drop it render on one
@@ -71,9 +71,9 @@ public class Words2 : MonoBehaviour {
 	/// The English set has no branch of its own in SetLocal. English text appears only when no
 	/// other branch has run in this session.
 	/// </summary>
-	static public string enter_players_names="Введите имена игроков";
-	static public string player1="Игрок 1:";
-	static public string player2="Игрок 2:";
+	static public string enter_players_names="Enter players' names";
+	static public string player1="Player 1:";
+	static public string player2="Player 2:";
 
 	/// <summary>
 	/// Awake runs before any Start, so the text is already set when other scripts read it while
