@@ -13,7 +13,7 @@ public class Words : MonoBehaviour {
 	/// puts a blank line before the closing shout.
 	/// </summary>
 	public static string info = "Players shoot in turns."+
-	                            "To make a move, tap a free cell of the adversary's field on a sliding panel."+
+	                            " To make a move, tap a free cell of the adversary's field on a sliding panel."+
 		" In case you hit the ship, you get an extra move, if not - it's your adversary's move now." +
 		" The one, who takes down all the other player's ships, wins!" +
 		"\n\nAhoy, captain!";
@@ -345,7 +345,7 @@ public class Words : MonoBehaviour {
 			congratulations = "Félicitations! Un nouveau mode de jeu!";
 			
 			wins_player1 = "[FF0000]Joueur 1[000000] a gagné";
-			wins_player2 = "[0000FF]Joueur[000000] 2 a gagné";
+			wins_player2 = "[0000FF]Joueur 2[000000] a gagné";
 			
 			exit = "Quitter";
 			pause = "Pause";
@@ -634,10 +634,10 @@ public class Words : MonoBehaviour {
 			
 			wait_opponent = "Esperando oponente";
 			opponent_lost_game = "Tu oponente salió del juego";
-			opponent_loc_ships = "Seu oponente está colocando os seus navios";
+			opponent_loc_ships = "Tu oponente está colocando sus buques";
 			
-			sync = "Sincronização";
-			starting = "Início do jogo";
+			sync = "Sincronización";
+			starting = "Inicio del juego";
 			
 			bingo = "¡Bingo!";
 			fight = "¡Lucha!";
@@ -732,7 +732,7 @@ public class Words : MonoBehaviour {
 			great = "훌륭한 던지기!";
 			sniper = "스나이퍼!";
 			tryapka = "잘 받아들여라!";
-			keep_it_up = "いいね！";
+			keep_it_up = "좋아!";
 			hit_the_aim = "훌륭한 슛!";
 			oops = "어뿔싸!";
 			headshot = "머리 명중!";
@@ -1022,7 +1022,7 @@ public class Words : MonoBehaviour {
 		// These codes have no branch in SetLocalization. If they are listed as supported and the
 		// device uses them, only Localization changes.
 		case SystemLanguage.Turkish: return "TR";
-		case SystemLanguage.Thai: return "TW";
+		case SystemLanguage.Thai: return "TH";
 			
 		default: return "undefined";
 		}

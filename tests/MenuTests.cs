@@ -13,6 +13,12 @@ public class DeviceLanguageTests : GameTest
 
 		Assert.Equal("DE", Words.Localization);
 		Assert.Equal("Einstellungen", Text("OptionsMenuLabel"));
+		Words.SetLocalization("ES");
+		Assert.Equal(new[] { "Tu oponente está colocando sus buques", "Sincronización", "Inicio del juego" }, new[] { Words.opponent_loc_ships, Words.sync, Words.starting });
+
+		// English has no branch in SetLocal: the defaults are the English set.
+		Engine.Start(new[] { "t" }, name => new GameObject("W").AddComponent<Words2>());
+		Assert.Equal(new[] { "Enter players' names", "Player 1:" }, new[] { Words2.enter_players_names, Words2.player1 });
 
 		Engine.Start(new[] { "t" }, name => new GameObject("W").AddComponent<Words2>().MULTI = true);
 		Assert.Equal(SystemLanguage.German, Words2.language);
