@@ -42,9 +42,11 @@ public class Plane2Sphere : MonoBehaviour {
 			msh.RecalculateNormals(); 
 			msh.RecalculateBounds();
 
-			// Each copy lives 0.2 seconds, then is destroyed and a fresh copy is bent, forever.
+			// Each copy lives 0.2 seconds, then it and its own mesh are destroyed and a fresh copy is
+			// bent, forever.
 			yield return new WaitForSeconds(0.2f);
 			DestroyObject(test);
+			DestroyObject(msh);
 		}
 	}
 }

@@ -301,10 +301,12 @@ public class SceneTests : GameTest
 		Do("wait 0.04");
 		Assert.Equal(4.5f, camera.orthographicSize);
 		GameObject copy = Obj("Plane(Clone)");
-		Assert.All(copy.GetComponent<MeshFilter>().sharedMesh.vertices, v => Assert.Equal(5f, v.magnitude, 4));
+		Mesh bent = copy.GetComponent<MeshFilter>().sharedMesh;
+		Assert.All(bent.vertices, v => Assert.Equal(5f, v.magnitude, 4));
 		Assert.Equal(flat, plane.GetComponent<MeshFilter>().sharedMesh.vertices);
 		Do("wait 0.2");
 		Assert.False(copy);
+		Assert.False(bent);
 		Assert.Single(Engine.objects, o => o.name == "Plane(Clone)");
 		Assert.All(Obj("Plane(Clone)").GetComponent<MeshFilter>().sharedMesh.vertices, v => Assert.Equal(5f, v.magnitude, 4));
 

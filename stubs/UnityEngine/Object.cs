@@ -32,6 +32,7 @@ namespace UnityEngine
 		{
 			if (o is GameObject g) g.DestroyTree();
 			else if (o is Component c && c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+			else if (o) o.destroyed = true;
 		}
 
 		public static void DestroyObject(Object o) { Destroy(o); }
