@@ -152,7 +152,7 @@ public class SoundPlay : MonoBehaviour {
 				audio.PlayOneShot (paper1);
 				break;
 			case 2:
-				audio.PlayOneShot (paper1);
+				audio.PlayOneShot (paper3);
 				break;
 			}
 		}
