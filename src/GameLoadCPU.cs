@@ -1549,6 +1549,7 @@ public class GameLoadCPU : MonoBehaviour
 
         float rotation = 45f;
 
+        LeanTween.cancel(burnRoot);
         burnRoot.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, rotation));
         LeanTween.rotateLocal(burnRoot, new Vector3(0, 0, -rotation), time);
 
@@ -1580,7 +1581,7 @@ public class GameLoadCPU : MonoBehaviour
         }
 
         //Sound: exlosion
-        int ran = UnityEngine.Random.Range(1, 3);
+        int ran = UnityEngine.Random.Range(1, 4);
 
         //SOUND - Player hit the aim
         switch (ran)
@@ -1683,6 +1684,7 @@ public class GameLoadCPU : MonoBehaviour
 
         float rotation = 45f;
         
+        LeanTween.cancel(burnRoot);
         burnRoot.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, rotation));
         LeanTween.rotateLocal(burnRoot, new Vector3(0, 0, -rotation), time);
 
@@ -1800,7 +1802,7 @@ public class GameLoadCPU : MonoBehaviour
         //Sound: exlosion
         if (!cpu)
         {
-            int ran = UnityEngine.Random.Range(1, 3);
+            int ran = UnityEngine.Random.Range(1, 4);
 
             //SOUND - Player hit the aim
             switch (ran)
