@@ -200,20 +200,20 @@ public class GameButClick : MonoBehaviour {
 	/// </summary>
 	IEnumerator pauseOpenClose(bool open)
 	{
-		if (!LeanTween.isTweening(menuBut.gameObject))
+		if (!LeanTween.isTweening(menuBut))
 		{
 			float delay1 = 0.2F;
 			float delay2 = 0.2F;
 
-			LeanTween.cancel(menuBut.gameObject);
+			LeanTween.cancel(menuBut);
 
 			pauseBut.collider.enabled = false;
 			menuBut.collider.enabled = false;
 
 			if (open)
 			{
-				LeanTween.moveLocalX(menuBut.gameObject, 90, delay1).setEase(LeanTweenType.easeInOutSine);
-				LeanTween.rotateLocal(menuBut.gameObject, new Vector3(0, 0, -180), delay1).setEase(LeanTweenType.easeInOutSine);
+				LeanTween.moveLocalX(menuBut, 90, delay1).setEase(LeanTweenType.easeInOutSine);
+				LeanTween.rotateLocal(menuBut, new Vector3(0, 0, -180), delay1).setEase(LeanTweenType.easeInOutSine);
 
 				// Twenty steps of 0.2 / 20 = 0.01 s. The menu button alpha reaches 20 × 0.05 = 1
 				// and the backdrop reaches 20 × 0.035 = 0.7.
@@ -241,8 +241,8 @@ public class GameButClick : MonoBehaviour {
 				// reason.
 				Time.timeScale = 1F;
 				AudioListener.pause = false;
-				LeanTween.moveLocalX(menuBut.gameObject, 0, delay2).setEase(LeanTweenType.easeInSine);
-				LeanTween.rotateLocal(menuBut.gameObject, new Vector3(0, 0, -90), delay2).setEase(LeanTweenType.easeInOutSine);
+				LeanTween.moveLocalX(menuBut, 0, delay2).setEase(LeanTweenType.easeInSine);
+				LeanTween.rotateLocal(menuBut, new Vector3(0, 0, -90), delay2).setEase(LeanTweenType.easeInOutSine);
 
 				pauseLabel.color = new Color(1, 1, 1, 0);
 

@@ -193,7 +193,7 @@ public class MenuBut : MonoBehaviour {
 	void OnPress(bool pressed){
 		if(pressed){
 			
-			transform.localScale = new Vector3((float)0.97,(float)0.97,1);
+			transform.localScale = new Vector3(0.97f,0.97f,1);
 		}else{
 			transform.localScale = Vector3.one;
 		}

@@ -43,7 +43,7 @@ public class SaveConnectButClick : MonoBehaviour {
 		// This uses Unity's overloaded null check, which is false once the label has been
 		// destroyed, for example by a scene change.
 		if (connectingLabel) {
-			connectingLabel.GetComponent<UILabel>().text = Words.connect_suc;
+			connectingLabel.text = Words.connect_suc;
 			LeanTween.scale (connectingRoot, Vector3.zero, 0.5f).setEase(LeanTweenType.easeInOutSine);
 			yield return new WaitForSeconds(1.0f);
 			int winCnt = PlayerPrefs.GetInt("win_count_cpu");

@@ -27,7 +27,7 @@ public class TrailLayer : MonoBehaviour {
 
             _this.layer = parent.layer;
 
-            yield return new WaitForSeconds((float)0.2);
+            yield return new WaitForSeconds(0.2f);
         }
     }
 

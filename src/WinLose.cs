@@ -17,7 +17,7 @@ public class WinLose : MonoBehaviour {
     IEnumerator load()
     {
         // The sound starts 0.7 s after the labels are filled.
-        float delay = (float)0.7;
+        float delay = 0.7f;
 
         string result = PlayerPrefs.GetString("result");
 
@@ -38,7 +38,7 @@ public class WinLose : MonoBehaviour {
                 GameObject.Find("WinLabel").GetComponent<UILabel>().text = Words.victory;
                 GameObject.Find("WinCPULabel").GetComponent<UILabel>().text = Words.total_wins_vs_cpu;
                 // Green for a win; the loss case sets red on the same label.
-                GameObject.Find("WinLabel").GetComponent<UILabel>().color = new Color((float)0.09019608, (float)0.80784315, (float)0.09019608, 1f);
+                GameObject.Find("WinLabel").GetComponent<UILabel>().color = new Color(0.09019608f, 0.80784315f, 0.09019608f, 1f);
                 GameObject.Find("LoseCPULabel").GetComponent<UILabel>().text = Words.total_looses_vs_cpu;
                 GameObject.Find("WinCPUCountLabel").GetComponent<UILabel>().text = PlayerPrefs.GetInt("win_count_cpu").ToString();
                 GameObject.Find("LoseCPUCountLabel").GetComponent<UILabel>().text = PlayerPrefs.GetInt("lose_count_cpu").ToString();
@@ -55,7 +55,7 @@ public class WinLose : MonoBehaviour {
 
                 GameObject.Find("WinLabel").GetComponent<UILabel>().text = Words.defeat;
                 GameObject.Find("WinCPULabel").GetComponent<UILabel>().text = Words.total_wins_vs_cpu;
-                GameObject.Find("WinLabel").GetComponent<UILabel>().color = new Color((float)0.9647059, (float)0.09019608, (float)0.09019608, 1f);
+                GameObject.Find("WinLabel").GetComponent<UILabel>().color = new Color(0.9647059f, 0.09019608f, 0.09019608f, 1f);
                 GameObject.Find("LoseCPULabel").GetComponent<UILabel>().text = Words.total_looses_vs_cpu;
                 GameObject.Find("WinCPUCountLabel").GetComponent<UILabel>().text = PlayerPrefs.GetInt("win_count_cpu").ToString();
                 GameObject.Find("LoseCPUCountLabel").GetComponent<UILabel>().text = PlayerPrefs.GetInt("lose_count_cpu").ToString();

@@ -39,7 +39,7 @@ public class backStartExit : MonoBehaviour {
         while (i > -1)
         {
             back.color = new Color(0, 0, 0, (float)(i * 0.033));
-            yield return new WaitForSeconds((float)0.01);
+            yield return new WaitForSeconds(0.01f);
             i--;
         }
     }
@@ -67,7 +67,7 @@ public class backStartExit : MonoBehaviour {
                     GameObject.Find("LoadingLabel").transform.localScale = new Vector3(1f, 1f, 1f);
                 }
             }
-            yield return new WaitForSeconds((float)0.01);
+            yield return new WaitForSeconds(0.01f);
             i++;
         }
             Application.LoadLevel(scene);
