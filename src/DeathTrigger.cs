@@ -230,8 +230,7 @@ public class DeathTrigger : MonoBehaviour {
 		{
 			if (t.name != "Shadow")
 			{
-				GameObject temp = t.gameObject;
-				Rigidbody r = temp.GetComponent<Rigidbody>();
+				Rigidbody r = t.gameObject.GetComponent<Rigidbody>();
 				r.isKinematic = false;
 				r.WakeUp();
 			}
@@ -252,8 +251,7 @@ public class DeathTrigger : MonoBehaviour {
 		{
 				if (t.name != "Shadow")
 				{
-			GameObject temp = t.gameObject;
-			Rigidbody r = temp.GetComponent<Rigidbody>();
+			Rigidbody r = t.gameObject.GetComponent<Rigidbody>();
 			r.isKinematic = true;
 			r.WakeUp();
 

@@ -1531,8 +1531,7 @@ public class GameLoadCPU : MonoBehaviour
 
         stone.transform.position = GameObject.Find("Barmen1").transform.position;
 
-        int ky = 11000 + y * 100 + x;
-        GameObject target = GameObject.Find(ky.ToString());
+        GameObject target = GameObject.Find((11000 + y * 100 + x).ToString());
 
         explosion.transform.position = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z - 0.09f);
 
@@ -1565,11 +1564,9 @@ public class GameLoadCPU : MonoBehaviour
 
         setChildrenLayer(stone.transform, 1);
 
-        int btkey = 11000 + y * 100 + x;
-        GameObject.Find(btkey.ToString()).GetComponent<UISprite>().spriteName = cross;
+        GameObject.Find((11000 + y * 100 + x).ToString()).GetComponent<UISprite>().spriteName = cross;
 
-        int dykey = y * 100 + x;
-        GameObject.Find(dykey.ToString()).GetComponent<UISprite>().spriteName = cross2;
+        GameObject.Find((y * 100 + x).ToString()).GetComponent<UISprite>().spriteName = cross2;
 
         //Проверка на убийство корабля
         if (airstrike)
@@ -1614,8 +1611,7 @@ public class GameLoadCPU : MonoBehaviour
 
         for (int i = 1; i < 7; i++)
         {
-            string st = "ex" + i.ToString();
-            explosion.spriteName = st;
+            explosion.spriteName = "ex" + i.ToString();
             yield return new WaitForSeconds(0.1f);
         }
 
@@ -1717,8 +1713,7 @@ public class GameLoadCPU : MonoBehaviour
 
         for (int i = 1; i < 8; i++)
         {
-            string stri = "ex" + i.ToString();
-            splash.spriteName = stri;
+            splash.spriteName = "ex" + i.ToString();
             yield return new WaitForSeconds(0.1f);
         }
 
@@ -1747,8 +1742,7 @@ public class GameLoadCPU : MonoBehaviour
 
         stone.transform.position = GameObject.Find("Barmen2").transform.position;
 
-        int ky = 1000 + y * 100 + x;
-        GameObject target = GameObject.Find(ky.ToString());
+        GameObject target = GameObject.Find((1000 + y * 100 + x).ToString());
 
         explosion.transform.position = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z - 0.09f);
 
@@ -1777,15 +1771,13 @@ public class GameLoadCPU : MonoBehaviour
 
         setChildrenLayer(stone.transform, 1);
 
-        int iiii = 1000 + y * 100 + x;
-        GameObject.Find(iiii.ToString()).GetComponent<UISprite>().spriteName = cross;
+        GameObject.Find((1000 + y * 100 + x).ToString()).GetComponent<UISprite>().spriteName = cross;
 
         // Against the CPU there is no second grid to mark, and the sounds and phrases below are
         // skipped too.
         if (!cpu)
         {
-            int kkkk = 10000 + y * 100 + x;
-            GameObject.Find(kkkk.ToString()).GetComponent<UISprite>().spriteName = cross2;
+            GameObject.Find((10000 + y * 100 + x).ToString()).GetComponent<UISprite>().spriteName = cross2;
         }
 
 
@@ -1838,8 +1830,7 @@ public class GameLoadCPU : MonoBehaviour
         // This loop starts at "ex0", while player 1's hit loop starts at "ex1".
         for (int i = 0; i < 7; i++)
         {
-            string st = "ex" + i.ToString();
-            explosion.spriteName = st;
+            explosion.spriteName = "ex" + i.ToString();
             yield return new WaitForSeconds(0.1f);
         }
 
@@ -1931,8 +1922,7 @@ public class GameLoadCPU : MonoBehaviour
 
         for (int i = 1; i < 8; i++)
         {
-            string st = "ex" + i.ToString();
-            splash.spriteName = st;
+            splash.spriteName = "ex" + i.ToString();
             yield return new WaitForSeconds(0.1f);
         }
         

@@ -63,8 +63,7 @@ public class MenuBut : MonoBehaviour {
 				// Shows the ad only when one is already loaded, then with a one-in-two chance:
 				// Range(1, 3) on ints returns 1 or 2.
 				if(AMEvents.Ad.Interstitial.IsInterstitialLoaded()){
-				 	int rand = UnityEngine.Random.Range(1, 3);
-					if(rand == 1){
+					if(UnityEngine.Random.Range(1, 3) == 1){
 				 		AMEvents.Ad.Interstitial.ShowMandatoryInterstitial();
 				 	}
 				}

@@ -442,10 +442,9 @@ public class PlayButClick_ONLINE : MonoBehaviour {
 	/// </summary>
 	public void clean(int n){
 		if (n == 1) {
-			int[,] tmparr = RandomClick.b;
 			for (int i = 0; i < 14; i ++) {
 				for (int j = 0; j < 10; j ++) {
-					tmparr [i, j] = 0;
+					RandomClick.b [i, j] = 0;
 					if (i > 0 && i < 13 && j > 0 && j < 9) {
 						RandomClick.pos41 [i, j] = 0;
 						RandomClick.pos32 [i, j] = 0;
@@ -462,10 +461,9 @@ public class PlayButClick_ONLINE : MonoBehaviour {
 			}
 
 		} else {
-			int[,] tmparr = CPUShipPos.b;
 			for (int i = 0; i < 14; i ++) {
 				for (int j = 0; j < 10; j ++) {
-					tmparr [i, j] = 0;
+					CPUShipPos.b [i, j] = 0;
 					if (i > 0 && i < 13 && j > 0 && j < 9) {
 						CPUShipPos.CPUpos41 [i, j] = 0;
 						CPUShipPos.CPUpos32 [i, j] = 0;

@@ -8,8 +8,7 @@ public class StartSceneArt : MonoBehaviour
     {
         if (background != null && background.sprite != null)
         {
-            Vector3 bounds = background.sprite.bounds.size;
-            float spriteHeight = bounds.y;
+            float spriteHeight = background.sprite.bounds.size.y;
 
             Debug.Log("sdf " + spriteHeight);
 
