@@ -36,8 +36,8 @@ public class DeathTrigger : MonoBehaviour {
 					// Targets are found by child name from the parent, so every path must match
 					// the scene hierarchy. A missing child makes FindChild return null and the
 					// next access throws.
-					GameObject temp111 = this.transform.parent.FindChild("St111").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					GameObject target = this.transform.parent.FindChild("St111").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -45,8 +45,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr121": 
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("pilon").FindChild("St121").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("pilon").FindChild("St121").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playWomanScream();
 					break;
@@ -54,8 +54,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr131": 
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("St131").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("St131").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -63,8 +63,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr141": 
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("St141").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("St141").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -72,8 +72,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr211":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St211").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St211").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playWomanScream();
 					break;
@@ -81,18 +81,18 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr212":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("table21").gameObject;
+					target = this.transform.parent.FindChild("root").FindChild("table21").gameObject;
 					// Table cases release physics pieces instead of animating, and play the crash
 					// sound with no voice.
-					wakeRigidbodies(temp111);
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 
 				case "Tr221":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St221").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St221").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -100,16 +100,16 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr222":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("table22").gameObject;
-					wakeRigidbodies(temp111);
+					target = this.transform.parent.FindChild("root").FindChild("table22").gameObject;
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 
 				case "Tr231":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St231").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St231").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -117,16 +117,16 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr232":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("table23").gameObject;
-					wakeRigidbodies(temp111);
+					target = this.transform.parent.FindChild("root").FindChild("table23").gameObject;
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 
 				case "Tr311":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St311").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St311").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -134,8 +134,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr312":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St312").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St312").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playWomanScream();
 					break;
@@ -143,16 +143,16 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr313":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("table31").gameObject;
-					wakeRigidbodies(temp111);
+					target = this.transform.parent.FindChild("root").FindChild("table31").gameObject;
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 
 				case "Tr321":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St321").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St321").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -160,8 +160,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr322":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("St322").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("root").FindChild("St322").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -169,16 +169,16 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr323":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("root").FindChild("table32").gameObject;
-					wakeRigidbodies(temp111);
+					target = this.transform.parent.FindChild("root").FindChild("table32").gameObject;
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 
 				case "Tr411":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("divan").FindChild("St411").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("divan").FindChild("St411").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -186,8 +186,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr412":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("divan").FindChild("St412").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("divan").FindChild("St412").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -195,8 +195,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr413":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("divan").FindChild("St413").gameObject;
-					temp111.GetComponent<Animator>().SetBool("Death", true);
+					target = this.transform.parent.FindChild("divan").FindChild("St413").gameObject;
+					target.GetComponent<Animator>().SetBool("Death", true);
 					SoundPlay.instance.playSplash();
 					VoicePlay.instance.playScream();
 					break;
@@ -204,8 +204,8 @@ public class DeathTrigger : MonoBehaviour {
 				case "Tr414":
 					this.GetComponent<SphereCollider>().enabled = false;
 
-					temp111 = this.transform.parent.FindChild("table41").gameObject;
-					wakeRigidbodies(temp111);
+					target = this.transform.parent.FindChild("table41").gameObject;
+					wakeRigidbodies(target);
 					SoundPlay.instance.playCrash();
 					break;
 				}

@@ -2028,7 +2028,7 @@ public class GameLoadCPU : MonoBehaviour
     /// <summary>
     /// Метод устанавливает для камере: время полета; цель; раастояние до цели
     /// </summary>
-    private void camAndStoneSetter(float t, GameObject target, float q)
+    private void camAndStoneSetter(float time, GameObject target, float dist)
     {
         // Picks one of three projectiles at random. Only the chosen one goes to layer 0; the other
         // two go to layer 1, which setChildrenLayer also uses to hide shadows. bottle_mode is
@@ -2058,38 +2058,38 @@ public class GameLoadCPU : MonoBehaviour
                 break;
         }
 
-        LeanTween.rotateLocal(stone, new Vector3(UnityEngine.Random.Range(0f, 720f), UnityEngine.Random.Range(0f, 720f), UnityEngine.Random.Range(0f, 720f)), t);
+        LeanTween.rotateLocal(stone, new Vector3(UnityEngine.Random.Range(0f, 720f), UnityEngine.Random.Range(0f, 720f), UnityEngine.Random.Range(0f, 720f)), time);
 
         // X and Z move linearly for the whole flight, while Y rises for the first half and falls
         // for the second. Together they form the arc.
-        LeanTween.moveX(stone, target.transform.position.x, t);
-        LeanTween.moveZ(stone, target.transform.position.z, t);
+        LeanTween.moveX(stone, target.transform.position.x, time);
+        LeanTween.moveZ(stone, target.transform.position.z, time);
 
-        // The peak rises with distance: shotHeight + 0.1 * q, so q = 10 gives a peak of 3.4.
-        LeanTween.moveY(stone, shotHeight + 0.1f * q, t / 2).setEase(LeanTweenType.easeOutSine);
-        LeanTween.moveY(stone, 0f, t / 2).setEase(LeanTweenType.easeInQuad).setDelay(t / 2);
+        // The peak rises with distance: shotHeight + 0.1 * dist, so dist = 10 gives a peak of 3.4.
+        LeanTween.moveY(stone, shotHeight + 0.1f * dist, time / 2).setEase(LeanTweenType.easeOutSine);
+        LeanTween.moveY(stone, 0f, time / 2).setEase(LeanTweenType.easeInQuad).setDelay(time / 2);
 
         // The scale grows to 900 at the apex and shrinks to 300 by landing, to match the arc.
-        LeanTween.scale(stone, new Vector3(900f, 900f, 900f), t / 2).setEase(LeanTweenType.easeOutSine);
-        LeanTween.scale(stone, new Vector3(300f, 300f, 300f), t / 2).setEase(LeanTweenType.easeOutSine).setDelay(t / 2);
+        LeanTween.scale(stone, new Vector3(900f, 900f, 900f), time / 2).setEase(LeanTweenType.easeOutSine);
+        LeanTween.scale(stone, new Vector3(300f, 300f, 300f), time / 2).setEase(LeanTweenType.easeOutSine).setDelay(time / 2);
 
         // On a hit the camera also pulls back to 1200 after landing, and stHit is cleared so the
         // next flight starts from the plain dolly.
         if (!stHit)
         {
-            LeanTween.moveLocalZ(camera3D, 600f, t / 2).setEase(LeanTweenType.easeInSine);
+            LeanTween.moveLocalZ(camera3D, 600f, time / 2).setEase(LeanTweenType.easeInSine);
         }
         else
         {
-            LeanTween.moveLocalZ(camera3D, 600f, t / 2).setEase(LeanTweenType.easeInOutSine);
-            LeanTween.moveLocalZ(camera3D, 1200f, t / 2).setEase(LeanTweenType.easeInOutSine).setDelay(t);
+            LeanTween.moveLocalZ(camera3D, 600f, time / 2).setEase(LeanTweenType.easeInOutSine);
+            LeanTween.moveLocalZ(camera3D, 1200f, time / 2).setEase(LeanTweenType.easeInOutSine).setDelay(time);
             stHit = false;
         }
 
         float rotation = 135f;
 
         burnRoot.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, rotation));
-        LeanTween.rotateLocal(burnRoot, new Vector3(0, 0, 90f + rotation), t);
+        LeanTween.rotateLocal(burnRoot, new Vector3(0, 0, 90f + rotation), time);
     }
 
     /// <summary>

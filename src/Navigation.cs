@@ -89,10 +89,10 @@ public class Navigation : MonoBehaviour {
 		
 		// Each call starts another half-second save loop; repeated calls add loops that save the
 		// same values.
-		StartCoroutine(t());
+		StartCoroutine(saveLoop());
 	}
 	
-	IEnumerator t(){
+	IEnumerator saveLoop(){
 		while(true){
 			SetSettings();
 			yield return new WaitForSeconds(0.5f);

@@ -24,11 +24,11 @@ public class Plane2Sphere : MonoBehaviour {
 	void FixedUpdate () {
 	}
 
-	IEnumerator MapToPlanet(GameObject mesh) {
+	IEnumerator MapToPlanet(GameObject plane) {
 
 		while (true) {
-			GameObject test = Instantiate(mesh,new Vector3(0,0,0),Quaternion.identity) as GameObject;
-			Mesh msh = test.GetComponent<MeshFilter>().mesh; 
+			GameObject copy = Instantiate(plane,new Vector3(0,0,0),Quaternion.identity) as GameObject;
+			Mesh msh = copy.GetComponent<MeshFilter>().mesh; 
 			Vector3[] vertices = msh.vertices;
 
 			for (int q = 0; q < vertices.Length; q++)  { 
@@ -45,7 +45,7 @@ public class Plane2Sphere : MonoBehaviour {
 			// Each copy lives 0.2 seconds, then it and its own mesh are destroyed and a fresh copy is
 			// bent, forever.
 			yield return new WaitForSeconds(0.2f);
-			DestroyObject(test);
+			DestroyObject(copy);
 			DestroyObject(msh);
 		}
 	}

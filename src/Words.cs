@@ -944,7 +944,7 @@ public class Words : MonoBehaviour {
 		// The device language is read once here. A language change on the device while the app
 		// runs is not picked up unless this runs again.
 		deviceLanguage = Application.systemLanguage;
-		deviceLocalization = ConvertToLocalizationFronLanguage(deviceLanguage);		
+		deviceLocalization = ConvertToLocalizationFromLanguage(deviceLanguage);		
 	}
 	
 	/// <summary>
@@ -1003,7 +1003,7 @@ public class Words : MonoBehaviour {
 	/// without a case here becomes "undefined". That value only matches if a caller lists
 	/// "undefined" as supported, and then no texts change.
 	/// </summary>
-	string ConvertToLocalizationFronLanguage(SystemLanguage sLanguage)
+	string ConvertToLocalizationFromLanguage(SystemLanguage sLanguage)
 	{
 		switch (sLanguage)
 		{
