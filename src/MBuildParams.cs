@@ -16,7 +16,7 @@ public static class MBuildParams
 	public static string platform;
 	
 	/// <summary>
-	/// Intersected with MProjectInfo.availableLanguages at start.
+	/// Intersected with CyvoDex.availableLanguages at start.
 	/// </summary>
 	public static string[] language;
 	

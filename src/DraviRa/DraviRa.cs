@@ -14,9 +14,6 @@ namespace DraviRa
             public int masterTextureLimit;
         }
 
-        /// <summary>
-        /// A separate type from MProjectInfo.banPos, so values cannot be assigned between them.
-        /// </summary>
         public struct banPos
         {
             public string x;
