@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on: language choice, the new-era message, volumes, fades, result texts.
+// The rules the game rests on: language choice, the new-era message, volumes, fades, result texts.
 public class RuleTests : GameTest
 {
 	static string[] Played(string name) { return Get<AudioSource>(name).played.Select(c => c.name).ToArray(); }

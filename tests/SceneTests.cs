@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-20: pause, intro, the crew hit by stones, result screen, online screens, music lights,
+// Pause, intro, the crew hit by stones, result screen, online screens, music lights,
 // scene dressing and the reported events.
 public class SceneTests : GameTest
 {
